@@ -31,6 +31,9 @@ namespace JA2MapViewer {
             // 
             // dataGridView1
             // 
+            // No new-row slot: the rows are the sub-images, and Mono's grid formats that row's cells
+            // while the form is built, before the form holds its image file.
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dataGridView1.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;

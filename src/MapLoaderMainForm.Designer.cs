@@ -32,7 +32,7 @@ namespace JA2MapViewer
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MapLoaderMainForm));
-            this.panel = new WeifenLuo.WinFormsUI.DockPanel();
+            this.panel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.pImage = new System.Windows.Forms.Panel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
@@ -177,6 +177,9 @@ namespace JA2MapViewer
             // 
             // dgvTileSets
             // 
+            // Shown only: editing the new-row slot, which shows the last tileset, would add a row
+            // past the tilesets.
+            this.dgvTileSets.ReadOnly = true;
             this.dgvTileSets.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvTileSets.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colNumber,
@@ -232,7 +235,7 @@ namespace JA2MapViewer
 
         #endregion
 
-        private WeifenLuo.WinFormsUI.DockPanel panel;
+        private WeifenLuo.WinFormsUI.Docking.DockPanel panel;
 
         private System.Windows.Forms.Panel pImage;
 

@@ -23,6 +23,9 @@ namespace JA2MapViewer
             // 
             // dataGridView1
             // 
+            // Shown only: editing the new-row slot, which shows the last tileset, would add a row
+            // past the tilesets.
+            this.dataGridView1.ReadOnly = true;
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colNumber,
