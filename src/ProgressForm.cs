@@ -23,9 +23,12 @@ namespace JA2MapViewer
             BeginInvoke((MethodInvoker)delegate { progressBar1.Value = percent; });
         }
 
+        /// <summary>
+        /// Waits until the form is closed, so that a message the job shows next finds it gone.
+        /// </summary>
         public void ThreadClose()
         {
-            BeginInvoke((MethodInvoker)Close);
+            Invoke((MethodInvoker)Close);
         }
     }
 }
