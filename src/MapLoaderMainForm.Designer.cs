@@ -45,6 +45,7 @@ namespace JA2MapViewer
             this.jPEGToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.случайнаяToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.настройкиToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.тайлсетыToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ofd1 = new System.Windows.Forms.OpenFileDialog();
             this.pStructure = new System.Windows.Forms.Panel();
             this.dgvTileSets = new System.Windows.Forms.DataGridView();
@@ -92,7 +93,8 @@ namespace JA2MapViewer
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.файлToolStripMenuItem,
             this.случайнаяToolStripMenuItem,
-            this.настройкиToolStripMenuItem});
+            this.настройкиToolStripMenuItem,
+            this.тайлсетыToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(423, 24);
@@ -167,6 +169,13 @@ namespace JA2MapViewer
             this.настройкиToolStripMenuItem.Size = new System.Drawing.Size(73, 20);
             this.настройкиToolStripMenuItem.Text = "Настройки";
             this.настройкиToolStripMenuItem.Click += new System.EventHandler(this.настройкиToolStripMenuItem_Click);
+            // 
+            // тайлсетыToolStripMenuItem
+            // 
+            this.тайлсетыToolStripMenuItem.Name = "тайлсетыToolStripMenuItem";
+            this.тайлсетыToolStripMenuItem.Size = new System.Drawing.Size(71, 20);
+            this.тайлсетыToolStripMenuItem.Text = "Тайлсеты";
+            this.тайлсетыToolStripMenuItem.Click += new System.EventHandler(this.тайлсетыToolStripMenuItem_Click);
             // 
             // pStructure
             // 
@@ -265,6 +274,7 @@ namespace JA2MapViewer
         private System.Windows.Forms.DataGridViewTextBoxColumn colNumber;
         private System.Windows.Forms.DataGridViewTextBoxColumn colZName;
         private System.Windows.Forms.ToolStripMenuItem случайнаяToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem тайлсетыToolStripMenuItem;
         private DockManager.DockContentManager dockManager = null;
     }
 }

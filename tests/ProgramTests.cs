@@ -169,6 +169,18 @@ namespace JA2MapViewer.Tests
         }
 
         [Fact]
+        public void TilesetsMenuOpensTheTilesetsWindow()
+        {
+            MapLoaderMainForm form = mainForm();
+            field<MenuStrip>(form, "menuStrip1").Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Тайлсеты").PerformClick();
+
+            TilesetsForm tilesets = Application.OpenForms.OfType<TilesetsForm>().Single();
+            Assert.Equal("t3.sti", field<DataGridView>(tilesets, "dataGridView1").Rows[1].Cells[5].FormattedValue);
+            tilesets.Dispose();
+            form.Dispose();
+        }
+
+        [Fact]
         public void OpenMapShowsItsPictureAndStructureAndSavesJpegAndBmpBesideIt()
         {
             MapLoaderMainForm form = mainForm();
