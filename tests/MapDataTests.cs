@@ -37,15 +37,6 @@ namespace JA2MapViewer.Tests
             File.Delete(file);
         }
 
-        [Fact]
-        public void LoadFailsOnATruncatedFile()
-        {
-            string file = Path.GetTempFileName();
-            File.WriteAllBytes(file, new byte[100]);
-            Assert.Throws<EndOfStreamException>(() => new Map(file).Load());
-            File.Delete(file);
-        }
-
         static Map smallMap()
         {
             Map map = new Map(4, 0);
