@@ -13,16 +13,15 @@ namespace JA2DataLoad
     {
         public class SubImage
         {
-            Bitmap bitmap;
+            internal Bitmap bitmap;
 
             public short OffsetX;
             public short OffsetY;
             public ushort Height;
             public ushort Width;
 
-            internal SubImage(Bitmap bitmap)
+            internal SubImage()
             {
-                this.bitmap = bitmap;
             }
 
             /// <summary>
@@ -63,29 +62,22 @@ namespace JA2DataLoad
             }
 
             uint[] dataOffsets = new uint[count];
-            SubImage[] headers = new SubImage[count];
+            List<SubImage> subImages = new List<SubImage>();
             for (int i = 0; i < count; i++)
             {
                 dataOffsets[i] = reader.ReadUInt32();
                 reader.ReadUInt32(); // data length
-                headers[i] = new SubImage(null);
-                headers[i].OffsetX = reader.ReadInt16();
-                headers[i].OffsetY = reader.ReadInt16();
-                headers[i].Height = reader.ReadUInt16();
-                headers[i].Width = reader.ReadUInt16();
+                SubImage sub = new SubImage();
+                sub.OffsetX = reader.ReadInt16();
+                sub.OffsetY = reader.ReadInt16();
+                sub.Height = reader.ReadUInt16();
+                sub.Width = reader.ReadUInt16();
+                subImages.Add(sub);
             }
             byte[] data = reader.ReadBytes(storedSize);
 
-            List<SubImage> subImages = new List<SubImage>();
-            foreach (SubImage header in headers)
-            {
-                SubImage sub = new SubImage(decode(data, (int)dataOffsets[subImages.Count], header.Width, header.Height, palette));
-                sub.OffsetX = header.OffsetX;
-                sub.OffsetY = header.OffsetY;
-                sub.Height = header.Height;
-                sub.Width = header.Width;
-                subImages.Add(sub);
-            }
+            for (int i = 0; i < count; i++)
+                subImages[i].bitmap = decode(data, (int)dataOffsets[i], subImages[i].Width, subImages[i].Height, palette);
             SubImages = subImages;
 
             if (closeStream)
