@@ -59,8 +59,8 @@ namespace JA2MapViewer
 
 			if (MapLoader.Default.Ja2SetFileName != null && File.Exists(MapLoader.Default.Ja2SetFileName))
 			{
-				FileStream fs = new FileStream(MapLoader.Default.Ja2SetFileName, FileMode.Open, FileAccess.Read);
-				TileSet.Load(fs);
+				using (FileStream fs = new FileStream(MapLoader.Default.Ja2SetFileName, FileMode.Open, FileAccess.Read))
+					TileSet.Load(fs);
 			}
 			else
 			{
@@ -142,7 +142,10 @@ namespace JA2MapViewer
 			Map map = new Map(fileName);
 			MapLoader ml = MapLoader.Default;
 			
+			Image old = pictureBox1.Image;
 			pictureBox1.Image = getMapImage(map, ml);
+			if (old != null)
+				old.Dispose();
 
 			shape.Map = map; 
 
@@ -153,37 +156,46 @@ namespace JA2MapViewer
 		{
 			Bitmap result = new Bitmap(3200, 1600);
 			
-			// Locking on this guards only the check-then-add on mapLockers, so two threads never
-			// insert the same file name twice.
+			// Locking on this guards every use of mapLockers, so two threads never insert the same
+			// file name twice and never read it while another thread adds.
+			Object mapLocker;
 			lock (this)
 			{
 				if (!mapLockers.ContainsKey(map.FileName))
 					mapLockers.Add(map.FileName, new Object());
+				mapLocker = mapLockers[map.FileName];
 			}
 			
 			// The per-file lock serialises Load calls on maps that share a file name, such as a
 			// map shown on screen and the same map during a folder export.
-			lock (mapLockers[map.FileName])
+			lock (mapLocker)
 			{
 				map.Load();
 			}
 			
 			// The per-tileset lock makes only one thread load a tileset's images; later maps with
 			// that TilesetID reuse the cached array. Drawing also stays inside this lock, so maps
-			// sharing a tileset draw one at a time.
+			// sharing a tileset draw one at a time. The cache itself is shared by all tilesets, so
+			// each use of it also locks tileCache.
 			lock (tileSetLockers[map.TilesetID])
 			{
-				if (tileCache.ContainsKey(map.TilesetID))
-					map.MapTileSet = tileCache[map.TilesetID]; 
+				Map.TileObject[] cached;
+				lock (tileCache)
+					tileCache.TryGetValue(map.TilesetID, out cached);
+				if (cached != null)
+					map.MapTileSet = cached; 
 				else
 				{
 					map.LoadTileSetImages(ml.StiFolderName, ml.StiFileName);
-					tileCache.Add(map.TilesetID, map.MapTileSet);
+					lock (tileCache)
+						tileCache.Add(map.TilesetID, map.MapTileSet);
 				}
 								
-				Graphics g = Graphics.FromImage(result);
-				g.Clear(Color.White);
-				map.Draw(g, ml.TileIndex, ml.Layer1, ml.Layer2, ml.Layer3, ml.Layer4);
+				using (Graphics g = Graphics.FromImage(result))
+				{
+					g.Clear(Color.White);
+					map.Draw(g, ml.TileIndex, ml.Layer1, ml.Layer2, ml.Layer3, ml.Layer4);
+				}
 			}
 			
 			return result;
@@ -279,10 +291,11 @@ namespace JA2MapViewer
 			Map map = new Map((string)mapFileName);
 			
 			MapLoader ml = MapLoader.Default;
-			Bitmap bmp = getMapImage(map, ml);
-			string pictureFileName = Path.ChangeExtension((string)mapFileName, "jpeg");
-			bmp.Save(pictureFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
-			bmp.Dispose();
+			using (Bitmap bmp = getMapImage(map, ml))
+			{
+				string pictureFileName = Path.ChangeExtension((string)mapFileName, "jpeg");
+				bmp.Save(pictureFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+			}
 		}
 
 		private void тайлсетыToolStripMenuItem_Click(object sender, EventArgs e)
@@ -421,9 +434,11 @@ namespace JA2MapViewer
 			int size = (int)ml.MapSize;
 			Map map = generateRandomMapExample(size, ml.TileSetNumber);
  			Bitmap bmp = new Bitmap(size*40, size*20);
-			Graphics g = Graphics.FromImage(bmp);
-			g.Clear(Color.White);			
-			map.Draw(g, ml.TileIndex,ml.Layer1,ml.Layer2,ml.Layer3,ml.Layer4);
+			using (Graphics g = Graphics.FromImage(bmp))
+			{
+				g.Clear(Color.White);			
+				map.Draw(g, ml.TileIndex,ml.Layer1,ml.Layer2,ml.Layer3,ml.Layer4);
+			}
 
 			shape.Map = map;
 			shape.BuildMap(ml.Layer1,ml.Layer2,ml.Layer3,ml.Layer4);
