@@ -219,7 +219,7 @@ namespace JA2MapViewer
 		{
 			pForm = new ProgressForm();
 			pForm.Show();
-			Thread t = new Thread(new ThreadStart(saveAllToGpeg));
+			Thread t = new Thread(new ThreadStart(saveAllToJpeg));
 			t.Start();
 		}
 
@@ -227,7 +227,7 @@ namespace JA2MapViewer
 		/// Runs on a worker thread. A failure on one map is appended to log.txt and the loop
 		/// carries on, so one bad file does not stop the export.
 		/// </summary>
-		void saveAllToGpeg()
+		void saveAllToJpeg()
 		{
 			string[] maps=Directory.GetFiles(MapLoader.Default.MapsFolderName, "*.dat");
 
@@ -365,10 +365,10 @@ namespace JA2MapViewer
 						SlfFile f = new SlfFile(MapLoader.Default.StiFileName);
 						f.Load();
 						tsname = Path.Combine(tsi.ToString(), fn);
-						byte[] bb = f.GetFile(tsname);
-						if (bb != null)
+						byte[] data = f.GetFile(tsname);
+						if (data != null)
 						{
-							using (MemoryStream ms = new MemoryStream(bb))
+							using (MemoryStream ms = new MemoryStream(data))
 								sti.Load(ms, false);
 						}
 						else

@@ -79,7 +79,7 @@ namespace JA2MapViewer
                             {
                                 JsdStructureRecord rec = new JsdStructureRecord(str, null);
 
-                                addTileToBuildLisd(mapSize, records, level, j, i, rec, me.sHeight);
+                                addTileToBuildList(mapSize, records, level, j, i, rec, me.sHeight);
                             }
 
                             // Tiles past the end of the auxiliary list get no auxiliary record,
@@ -90,7 +90,7 @@ namespace JA2MapViewer
 
                                 JsdAuxilarityRecord arec = new JsdAuxilarityRecord(aux, null);
 
-                                addTileToBuildLisd(mapSize, records, level, j, i, arec, me.sHeight);
+                                addTileToBuildList(mapSize, records, level, j, i, arec, me.sHeight);
                             }
 
                         }
@@ -105,7 +105,7 @@ namespace JA2MapViewer
         /// <summary>
         /// Each tile is cloned so per-cell shifts never change the shared structure data.
         /// </summary>
-        private static void addTileToBuildLisd(int mapSize, List<JsdTileRecord> tiles, int level, int i, int j, ITilesHolder jsdRecord, ushort height)
+        private static void addTileToBuildList(int mapSize, List<JsdTileRecord> tiles, int level, int i, int j, ITilesHolder jsdRecord, ushort height)
         {
                        
             for (int k = 0; k < jsdRecord.Tiles.Count; k++)
@@ -139,9 +139,9 @@ namespace JA2MapViewer
 
         public override void WindowsForm()
         {
-            MapLoaderMainForm mlsf = new MapLoaderMainForm();
-            App.Form = mlsf;
-            mlsf.Show();
+            MapLoaderMainForm mainForm = new MapLoaderMainForm();
+            App.Form = mainForm;
+            mainForm.Show();
         }
     }
 }

@@ -77,17 +77,17 @@ namespace JA2MapViewer
             }
 
             string fileName = TileSet.TileSets[e.RowIndex - 1].TileSurfaceFilenames[e.ColumnIndex - 2];
-            int firstIndex = e.RowIndex - 1;
+            int tileSetIndex = e.RowIndex - 1;
 
             // An empty file name means this tileset takes the file from tileset 0, so the lookup
             // switches to that tileset's folder.
             if (fileName == string.Empty)
             {
                 fileName = TileSet.TileSets[0].TileSurfaceFilenames[e.ColumnIndex - 2];
-                firstIndex = 0;
+                tileSetIndex = 0;
             }
 
-            string stiFile = Path.Combine(MapLoader.Default.StiFolderName, firstIndex.ToString());
+            string stiFile = Path.Combine(MapLoader.Default.StiFolderName, tileSetIndex.ToString());
             stiFile = Path.Combine(stiFile, fileName);
 
             IndexedSTCI sti = new IndexedSTCI();
@@ -101,13 +101,13 @@ namespace JA2MapViewer
             }
             else if (File.Exists(MapLoader.Default.StiFileName))
             {
-                SlfFile slff = new SlfFile(MapLoader.Default.StiFileName);
+                SlfFile slf = new SlfFile(MapLoader.Default.StiFileName);
 
-                slff.Load();
+                slf.Load();
 
-                stiFile = Path.Combine(firstIndex.ToString(), fileName);
+                stiFile = Path.Combine(tileSetIndex.ToString(), fileName);
 
-                byte[] data = slff.GetFile(stiFile);
+                byte[] data = slf.GetFile(stiFile);
 
                 if (data != null)
                 {
@@ -124,7 +124,7 @@ namespace JA2MapViewer
             
             // The form opens even when neither source held the file, showing an empty image set.
             ImagesForm f = new ImagesForm(sti);
-            f.Text = string.Format("tileset - {0}, file index - {1}", firstIndex, e.ColumnIndex - 2);
+            f.Text = string.Format("tileset - {0}, file index - {1}", tileSetIndex, e.ColumnIndex - 2);
             f.Show();            
         }
 
