@@ -80,9 +80,8 @@ namespace DockManager
         {
             ToolStripMenuItem menu = new ToolStripMenuItem(title);
             List<ToolStripMenuItem> items = new List<ToolStripMenuItem>();
-            foreach (Content c in contents)
+            foreach (Content content in contents)
             {
-                Content content = c;
                 ToolStripMenuItem item = new ToolStripMenuItem(content.Text);
                 item.Click += delegate
                 {

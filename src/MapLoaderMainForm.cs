@@ -338,7 +338,7 @@ namespace JA2MapViewer
 
 		private void dgvTileSets_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex >= 2 && e.ColumnIndex>1 && e.RowIndex > 0 )
+			if (e.ColumnIndex >= 2 && e.RowIndex > 0 )
 			{
 				string fn = TileSet.TileSets[e.RowIndex-1].TileSurfaceFilenames[e.ColumnIndex - 2];
 				int tsi = e.RowIndex - 1;
@@ -397,7 +397,7 @@ namespace JA2MapViewer
 			}
 			else
 			{
-				map.AddTileItem(layerNumber, tileNumber, (Byte)0, (UInt16)1);
+				map.AddTileItem(layerNumber, tileNumber, 0, 1);
 			}
 		}
 
@@ -406,10 +406,10 @@ namespace JA2MapViewer
 			Map result = new Map(size,tileSetNumber);
 			result.LoadTileSetImages(MapLoader.Default.StiFolderName, MapLoader.Default.StiFileName);
 			
-			random = new Random((int)DateTime.Now.Millisecond);
+			random = new Random(DateTime.Now.Millisecond);
 			for (int i = 0; i < size * size; i++)
 			{
-                result.AddTileItem(0, i, (Byte)0, (UInt16)1);
+                result.AddTileItem(0, i, 0, 1);
                 addRandomTileObject(result, 2, 5,tileSetNumber, 0, i);
                                 
 				// random.Next(0, 39) returns 0..38, so cells where i % 40 is 39 never get a

@@ -69,7 +69,7 @@ namespace JA2MapViewer
                         {
                             // Sub-indices in the map are 1-based; structure and auxiliary data are
                             // 0-based.
-                            int currenttileindex = (int)ti.usTypeSubIndex - 1;
+                            int currenttileindex = ti.usTypeSubIndex - 1;
 
                             JsdFile jsd = map.MapTileSet[ti.ubType].Jsd;
 
